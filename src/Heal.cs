@@ -1,0 +1,55 @@
+using UnityEngine;
+[System.Serializable]
+
+public class Heal : MonoBehaviour {
+	public Collider truckL;
+	public Collider truckR;
+	public Collider turret;
+	public Collider Hull;
+	public Collider down;
+	public float heal;
+	public conrtol tankcontrol;
+	public Material mathull;
+	public Color matcolor;
+	public bool oneShot;
+	public GameObject expl;
+	public GameObject fire;
+	public GameObject solder1;
+	public GameObject solder2;
+	public GameObject solder3;
+	public GameObject solder4;
+	
+	public void Start () 
+	
+	{
+
+	
+	}
+
+	public void Update () 
+	
+	{
+		bool yes = true;
+		// Clearing oneShot makes the explosion, fire and tag change run only once, even while heal
+		// stays at or below zero.
+		if((heal <= 0) && oneShot == yes)
+		{
+			expl.SetActive(true);
+			fire.SetActive(true);
+			tankcontrol.heal = false;	
+			oneShot = false;
+			gameObject.tag = "die";
+		}
+	
+	}
+	/// <summary>
+	/// Each soldier object must carry a TankDamageZone. Each one hides only its own burning object.
+	/// </summary>
+	public void Off()
+	{
+		((TankDamageZone)solder1.GetComponent(typeof(TankDamageZone))).solder1hg.SetActive(false);
+		((TankDamageZone)solder2.GetComponent(typeof(TankDamageZone))).solder2hg.SetActive(false);
+		((TankDamageZone)solder3.GetComponent(typeof(TankDamageZone))).solder3hg.SetActive(false);
+		((TankDamageZone)solder4.GetComponent(typeof(TankDamageZone))).solder4hg.SetActive(false);
+	}
+}

@@ -1,0 +1,55 @@
+using UnityEngine;
+
+[System.Serializable]
+
+public class swipe : MonoBehaviour {
+
+public float minSwipeDistY;
+    public float minSwipeDistX;
+    public GUIText Swipe;
+ 
+    public bool  @bool;
+    public  Vector2 startPos;
+ 
+
+public void Update () {
+if (Input.touchCount > 0) 
+{
+ Touch touch = Input. touches[0];
+       // The start position is taken once per touch; the flag stays set until every finger lifts.
+       if (@bool == false)
+        {
+           
+            startPos = touch.position;
+          @bool = true;
+        }
+                float  swipeValue = 0;
+                
+                float    swipeDistHorizontal = 0;
+         swipeDistHorizontal = (new Vector3(touch.position.x, 0, 0) - new Vector3(startPos.x, 0, 0)).magnitude;
+         if(swipeDistHorizontal > minSwipeDistX)
+         {
+         swipeValue = Mathf.Sign(touch.position.x - startPos.x);
+        if(swipeValue > 0)
+        {
+Quaternion rotation = transform.rotation;
+// Adds drag distance / 1000 to the quaternion's y component every frame while held, so a 500-pixel
+// drag adds 0.5 per frame.
+rotation.y=transform.rotation.y+(swipeDistHorizontal/1000);
+ transform.rotation = rotation;
+  
+		}
+		else if (swipeValue < 0)
+           { 
+        
+Quaternion rotation = transform.rotation;
+rotation.y=transform.rotation.y-(swipeDistHorizontal/1000);
+ transform.rotation = rotation;
+
+        }
+	
+	}}
+	// Clearing the flag lets the next touch record a new start.
+	if(Input.touchCount <= 0) @bool = false;
+}
+}
