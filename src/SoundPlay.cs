@@ -27,18 +27,17 @@ void Start () {
    //беру случайный клип
         Sound.Play();
         StartCoroutine(wait());
+    }
+
+    /// <summary>
+    /// Waits out the track, plays the heartbeat clip, waits that out too, and then PlayM starts again.
+    /// </summary>
+    public IEnumerator wait () {
+        yield return new WaitForSeconds(Sound.clip.length);
         Sound.clip = clipstels;
          // ставлю клип удары сердца
         Sound.Play();
    // запускаю его
-        StartCoroutine(wait());
-    }
-
-    /// <summary>
-    /// The wait length comes from the clip Sound holds when this coroutine first runs, and then
-    /// PlayM starts again.
-    /// </summary>
-    public IEnumerator wait () {
         yield return new WaitForSeconds(Sound.clip.length);
         PlayM();
     }
