@@ -167,9 +167,11 @@ public static class Scenes
 		turret.Turret = true;
 		heal.Hull = hull.collider;
 		heal.turret = turret.collider;
-		heal.truckL = Zone(tank, heal, "TrackL").collider;
-		heal.truckR = Zone(tank, heal, "TrackR").collider;
-		heal.truckL.GetComponent<TankDamageZone>().truck = heal.truckR.GetComponent<TankDamageZone>().truck = true;
+		var left = Zone(tank, heal, "TrackL");
+		var right = Zone(tank, heal, "TrackR");
+		left.truck = right.truck = true;
+		heal.truckL = left.collider;
+		heal.truckR = right.collider;
 		for (int i = 1; i <= 4; i++)
 		{
 			var crew = Zone(tank, heal, "Crew" + i);
