@@ -42,7 +42,6 @@ namespace UnityEngine
 		public static void Load(object key)
 		{
 			foreach (var go in objects.Concat(prefabs).ToList()) Drop(go, true);
-			objects.Clear();
 			prefabs.Clear();
 			routines.Clear();
 			doomed.Clear();
@@ -50,14 +49,17 @@ namespace UnityEngine
 			quiet = true;
 			builders[key]();
 			quiet = false;
-			Log("scene " + (key is string ? $"\"{key}\"" : key) + " loaded");
+			Log("scene " + Named(key) + " loaded");
 		}
 
 		internal static void Ask(object key)
 		{
 			if (builders.ContainsKey(key)) next = key;
-			else Log("error: no scene " + key);
+			else Log("error: no scene " + Named(key));
 		}
+
+		/// <summary>A scene's name in quotes, its build index without.</summary>
+		static string Named(object key) => key is string ? $"\"{key}\"" : key.ToString();
 
 		/// <summary>Runs one frame: Start, Update, coroutines, due Destroys, then a level asked for.</summary>
 		public static void Frame(params Touch[] touches)
