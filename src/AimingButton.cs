@@ -37,8 +37,8 @@ public class AimingButton : MonoBehaviour {
         rect4.y = (progect_height);
         guiTexture.pixelInset = rect4;
 		
-		// A touch starting on the button shows AimTexture, any other touch shows AimNot, and with
-		// no touch the image stays as it is.
+		// A touch starting on the button shows AimTexture, whatever the other touches; else any touch
+		// shows AimNot, and with no touch the image stays as it is.
 		for (int i = 0; i < Input.touchCount; i++) {
 
             Touch curTouch = Input.GetTouch ( i );
@@ -46,6 +46,7 @@ public class AimingButton : MonoBehaviour {
 
 				touchCount++;
             guiTexture.texture = AimTexture;
+            break;
 			}else{
 						guiTexture.texture = AimNot;
 				}

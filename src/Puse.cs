@@ -23,7 +23,6 @@ public class Puse : MonoBehaviour
 		bool flag = true;
 		int num = 0;
 		Touch touch = default(Touch);
-		// Only the last touch of the frame reaches the Yes and Cancel checks below.
 		for (; num < Input.touchCount; num++)
 		{
 			touch = Input.GetTouch(num);
@@ -34,8 +33,9 @@ public class Puse : MonoBehaviour
 				Time.timeScale = 0f;
 			}
 		}
-		if (this.puse == flag)
+		for (num = 0; this.puse == flag && num < Input.touchCount; num++)
 		{
+			touch = Input.GetTouch(num);
 			if (touch.phase == TouchPhase.Began && Yes.HitTest(touch.position))
 			{
 				// timeScale carries over across scene loads, so it is restored before leaving.

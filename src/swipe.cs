@@ -33,9 +33,8 @@ if (Input.touchCount > 0)
         if(swipeValue > 0)
         {
 Quaternion rotation = transform.rotation;
-// Adds drag distance / 1000 to the quaternion's y component every frame while held, so a 500-pixel
-// drag adds 0.5 per frame.
-rotation.y=transform.rotation.y+(swipeDistHorizontal/1000);
+// Turns about y by half the drag distance in degrees per second while held, as swipe1 does.
+rotation=rotation*Quaternion.Euler(0, Time.deltaTime*(swipeDistHorizontal/2), 0);
  transform.rotation = rotation;
   
 		}
@@ -43,7 +42,7 @@ rotation.y=transform.rotation.y+(swipeDistHorizontal/1000);
            { 
         
 Quaternion rotation = transform.rotation;
-rotation.y=transform.rotation.y-(swipeDistHorizontal/1000);
+rotation=rotation*Quaternion.Euler(0, -Time.deltaTime*(swipeDistHorizontal/2), 0);
  transform.rotation = rotation;
 
         }

@@ -296,6 +296,11 @@ public class JobTests
 		Assert.Equal(camera, Find("Camera").transform.rotation);
 		Play.Drag(600, 300, 400, 300);
 		Assert.True(Find("Camera").transform.rotation.y < camera.y);
+		Host.Load("1");
+		Host.Frame(Play.At(400, 300, TouchPhase.Began));
+		for (int i = 0; i < 100; i++) Host.Frame(Play.At(600, 300, TouchPhase.Moved));
+		var turret = Find("TurretView").transform.rotation;
+		Assert.InRange(System.Math.Atan2(turret.y, turret.w) * 360 / System.Math.PI, 199, 201);
 	}
 
 	[Fact] // 14
