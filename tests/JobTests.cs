@@ -7,8 +7,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The jobs of ../shared/jobs.md (numbered below), each played through the example's scenes with
-/// touches and frames, and the rules they rest on. At 800 x 480 a GUI element's inset is in pixels.
+/// The game's jobs, each played through the example's scenes with touches and frames, and the rules
+/// they rest on. At 800 x 480 a GUI element's inset is in pixels.
 /// </summary>
 public class JobTests
 {
@@ -41,7 +41,7 @@ public class JobTests
 		Tap(panel);
 	}
 
-	[Fact] // 1
+	[Fact]
 	public void MenuWritesTheChoicesAndLoadsTheMap()
 	{
 		PlayerPrefs.SetFloat("missionnow", 1);
@@ -62,7 +62,7 @@ public class JobTests
 		Assert.Equal((2f, 2f, 1f), (PlayerPrefs.GetFloat("axisF"), PlayerPrefs.GetFloat("slotAx1"), PlayerPrefs.GetFloat("missionnow")));
 	}
 
-	[Fact] // 1: the rules of the choices
+	[Fact]
 	public void CountsAndSlotsWrapAndTheMapSkipsEntryZero()
 	{
 		OpenMenu("Versus");
@@ -79,7 +79,7 @@ public class JobTests
 		Assert.Equal("Desert", Get<GUIText>("MapName").text);
 	}
 
-	[Fact] // 1, 10
+	[Fact]
 	public void TutorialOpensAndItsMainMenuButtonComesBack()
 	{
 		Host.Load(0);
@@ -89,7 +89,7 @@ public class JobTests
 		Assert.Equal(0, Host.scene);
 	}
 
-	[Fact] // 2
+	[Fact]
 	public void MissionTwoOpensOnlyOnceMissionOneIsWon()
 	{
 		OpenMenu("SinglePlayer");
@@ -104,7 +104,7 @@ public class JobTests
 		Assert.Contains("Loading shown", log.ToString());
 	}
 
-	[Fact] // 3
+	[Fact]
 	public void SlotsSpawnTheChosenTanksOnlyInVersus()
 	{
 		PlayerPrefs.SetFloat("axisF", 2);
@@ -125,7 +125,7 @@ public class JobTests
 		Assert.DoesNotContain(Host.objects, o => o.name.EndsWith("(Clone)"));
 	}
 
-	[Fact] // 4
+	[Fact]
 	public void NextButtonsStepThroughTheTanksAndPassTheTurn()
 	{
 		PlayerPrefs.SetFloat("axisF", 2);
@@ -145,7 +145,7 @@ public class JobTests
 		Assert.True(turn.Axis && !turn.American1 && axis.enabled && !Get<ControlAm>("American").enabled);
 	}
 
-	[Fact] // 4
+	[Fact]
 	public void AxisLossOnAMissionShowsTheWinAndStoresProgress()
 	{
 		Host.Load(1);
@@ -155,7 +155,7 @@ public class JobTests
 		Assert.Equal(1, PlayerPrefs.GetFloat("missionnow"));
 	}
 
-	[Fact] // 5
+	[Fact]
 	public void ZonesHitArmourTracksAndCrew()
 	{
 		Host.Load(1);
@@ -174,7 +174,7 @@ public class JobTests
 		Assert.True(!Shown("Burst") && Shown("Hull") && !Shown("Crew2"));
 	}
 
-	[Fact] // 6
+	[Fact]
 	public void DestroyedTankBurnsAndLeavesTheCountOnce()
 	{
 		Host.Load(1);
@@ -193,7 +193,7 @@ public class JobTests
 		Assert.False(Shown("Crew3Fire"));
 	}
 
-	[Fact] // 7
+	[Fact]
 	public void MineHitsAndPushesOnlyWithinItsRadius()
 	{
 		Host.Load(1);
@@ -223,7 +223,7 @@ public class JobTests
 		return target;
 	}
 
-	[Fact] // 8
+	[Fact]
 	public void ShellDamagesPushesAndSmokesWithinItsRadius()
 	{
 		Host.Load(1);
@@ -241,7 +241,7 @@ public class JobTests
 		Assert.False(shell);
 	}
 
-	[Fact] // 9
+	[Fact]
 	public void PauseStopsTimeUntilCancelAndYesGoesToTheMenu()
 	{
 		Host.Load("1");
@@ -259,7 +259,7 @@ public class JobTests
 		Assert.Equal(0, Host.scene);
 	}
 
-	[Fact] // 11
+	[Fact]
 	public void GuiIsScaledForAScreenOtherThan800x480()
 	{
 		Screen.width = 1600;
@@ -272,7 +272,7 @@ public class JobTests
 		Assert.Equal((680f, 880f, 40), (map.pixelOffset.x, map.pixelOffset.y, map.fontSize));
 	}
 
-	[Fact] // 12
+	[Fact]
 	public void AimShowsOnlyForATouchBegunOnIt()
 	{
 		Host.Load("1");
@@ -285,7 +285,7 @@ public class JobTests
 		Assert.Same(button.AimNot, aim.texture);
 	}
 
-	[Fact] // 13
+	[Fact]
 	public void SidewaysDragTurnsTheViewWhileHeld()
 	{
 		Host.Load("1");
@@ -303,7 +303,7 @@ public class JobTests
 		Assert.InRange(System.Math.Atan2(turret.y, turret.w) * 360 / System.Math.PI, 199, 201);
 	}
 
-	[Fact] // 14
+	[Fact]
 	public void JoystickSetsTheTurretHeading()
 	{
 		Host.Load("1");
@@ -313,7 +313,7 @@ public class JobTests
 		Assert.Equal(0, Get<Joystick>("Joystick").position.x);
 	}
 
-	[Fact] // 15
+	[Fact]
 	public void MusicPlaysATrackThenTheHeartbeatInTurn()
 	{
 		Host.Load(0);
@@ -331,7 +331,7 @@ public class JobTests
 		Assert.Equal(3, Regex.Matches(log.ToString(), "Music plays").Count);
 	}
 
-	[Fact] // 16
+	[Fact]
 	public void ExplosionGoesTwoSecondsAfterItShows()
 	{
 		Host.Load(1);
