@@ -20,11 +20,10 @@ public class Amspawn : MonoBehaviour {
 	/// </summary>
 	public IEnumerator Start()
 	{
-		bool fo = true;
 		
 		if(	company == false)//если эта миссия не компания
 		{
-		if(main.Axis == fo)
+		if(main.Axis == true)
 			{
 			// Slots 1 to 4 read saved keys 0 to 3. Any other slot number keeps the tankIndex set
 			// in the inspector.
@@ -33,7 +32,7 @@ public class Amspawn : MonoBehaviour {
 			if(slotNumber == 3) tankIndex = PlayerPrefs.GetFloat("slotAx2");
 			if(slotNumber == 4) tankIndex = PlayerPrefs.GetFloat("slotAx3");
 			}
-			if(main.American == fo)
+			if(main.American == true)
 			{
 			if(slotNumber == 1) tankIndex = PlayerPrefs.GetFloat("slotAl0");
 			if(slotNumber == 2) tankIndex = PlayerPrefs.GetFloat("slotAl1");

@@ -35,7 +35,6 @@ public class ControlAm : MonoBehaviour {
 		}
 	}// start
 	public void Update() {
-	 bool s = true;
 	 if(Axis == true)
 	 {
 		// tankno counts live tanks. At zero or below the win object shows, and a campaign mission
@@ -48,7 +47,7 @@ public class ControlAm : MonoBehaviour {
 		}
 		
         // Taps count only while controlMach marks it as the Axis turn.
-        if(((controlMach)control.GetComponent(typeof(controlMach))).Axis == s)
+        if(((controlMach)control.GetComponent(typeof(controlMach))).Axis == true)
 		{        
 			       
 		for(int i = 0; i < Input.touchCount; i++){//все касания по порядку
@@ -84,7 +83,7 @@ public class ControlAm : MonoBehaviour {
 		if( tankno <= 0)win.SetActive(true);
         // Taps count only while controlMach marks it as the American turn. Unlike Axis, this check
         // ignores muvedAI.
-        if(((controlMach)control.GetComponent(typeof(controlMach))).American1 == s)
+        if(((controlMach)control.GetComponent(typeof(controlMach))).American1 == true)
 		{        
 			       
 		for(int i = 0; i < Input.touchCount; i++){//все касания по порядку

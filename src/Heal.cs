@@ -29,10 +29,9 @@ public class Heal : MonoBehaviour {
 	public void Update () 
 	
 	{
-		bool yes = true;
 		// Clearing oneShot makes the explosion, fire and tag change run only once, even while heal
 		// stays at or below zero.
-		if((heal <= 0) && oneShot == yes)
+		if((heal <= 0) && oneShot == true)
 		{
 			expl.SetActive(true);
 			fire.SetActive(true);

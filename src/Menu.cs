@@ -134,7 +134,6 @@ public class Menu : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		axisT.text = string.Empty + axisF;
 		AmScoreLabel.text = string.Empty + AmF;
 		PlayerPrefs.SetFloat("missionnow", missionnow);
@@ -190,7 +189,7 @@ public class Menu : MonoBehaviour
 					this.VersusMode = false;
 				}
 			}
-			if (this.VersusMode == flag)
+			if (this.VersusMode)
 			{
 				if (touch.phase == TouchPhase.Began && gui1VS1start.HitTest(touch.position))
 				{

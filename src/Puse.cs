@@ -20,7 +20,6 @@ public class Puse : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		int num = 0;
 		Touch touch = default(Touch);
 		for (; num < Input.touchCount; num++)
@@ -33,7 +32,7 @@ public class Puse : MonoBehaviour
 				Time.timeScale = 0f;
 			}
 		}
-		for (num = 0; this.puse == flag && num < Input.touchCount; num++)
+		for (num = 0; this.puse && num < Input.touchCount; num++)
 		{
 			touch = Input.GetTouch(num);
 			if (touch.phase == TouchPhase.Began && Yes.HitTest(touch.position))

@@ -34,12 +34,11 @@ public bool detonat;
 	}
 	
 	public void Coll(){
-		bool yes = true;
 		
 	if(soldier == false)
 		{
 			// Detonating zones show the effect in solder1hg and hide it again three seconds later.
-			if(detonat == yes)
+			if(detonat == true)
 			{
 				solder1hg.SetActive(true);//детонат для горящих танков. танк взрывается при попадании в него!
 				StartCoroutine_Auto(Die());
@@ -48,33 +47,33 @@ public bool detonat;
 			// -20, and that is added to heal. Zero or more leaves heal unchanged. Tracks never
 			// lower heal; they only set truckdel.
 			damage = armored - calibre;
-			if(truck == yes) tank.truckdel = true;
+			if(truck == true) tank.truckdel = true;
 				if((truck !=true) && ((damage >= 0) == false)) heal.heal = heal.heal + damage;
 		}// if not soldier
 	
-		if(soldier == yes)
+		if(soldier == true)
 		{
 			// Each flag clears its own crew slot on the tank and shows that soldier's burning
 			// object.
-			if(solder1h == yes)
+			if(solder1h == true)
 				{
 				tank.solder1 = false;//скрепт на экипаже обнуляет переменную смерти солдата
 				solder1hg.SetActive(true);//горящий солдат
 				StartCoroutine_Auto(Die());
 				}
-			if(solder2h == yes)
+			if(solder2h == true)
 				{
 				tank.solder2 = false;
 				solder2hg.SetActive(true);
 				StartCoroutine_Auto(Die());
 				}
-			if(solder3h == yes)
+			if(solder3h == true)
 				{
 				tank.solder3 = false;
 				solder3hg.SetActive(true);
 				StartCoroutine_Auto(Die());
 				}
-			if(solder4h == yes)
+			if(solder4h == true)
 				{
 				tank.solder4 = false;
 				solder4hg.SetActive(true);
@@ -87,14 +86,13 @@ public bool detonat;
 	}// function Coll()
 	public System.Collections.IEnumerator Die()
 	{
-		bool yes = true;
 		 
 		
 		Debug.LogWarning("111111");
 		yield return new WaitForSeconds(3);
 		// A detonating zone stays active and only hides its effect; any other zone deactivates
 		// itself.
-		if(detonat == yes) solder1hg.SetActive(false);
+		if(detonat == true) solder1hg.SetActive(false);
 		else gameObject.SetActive(false);
 	}
 }
