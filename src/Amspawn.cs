@@ -57,10 +57,10 @@ public class Amspawn : MonoBehaviour {
 			scale = TankSpawn.transform.localScale;
 			scale.z = 0.03452956f;
 			TankSpawn.transform.localScale = scale;
-		((conrtol)TankSpawn.GetComponent(typeof(conrtol))).id = slotNumber;
-		((conrtol)TankSpawn.GetComponent(typeof(conrtol))).comand = main;
-		((conrtol)TankSpawn.GetComponent(typeof(conrtol))).muveTank = transform;
-		((conrtol)TankSpawn.GetComponent(typeof(conrtol))).cam = spawnCamera;
+		TankSpawn.GetComponent<conrtol>().id = slotNumber;
+		TankSpawn.GetComponent<conrtol>().comand = main;
+		TankSpawn.GetComponent<conrtol>().muveTank = transform;
+		TankSpawn.GetComponent<conrtol>().cam = spawnCamera;
 		 
 			}}
 	}

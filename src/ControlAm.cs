@@ -47,7 +47,7 @@ public class ControlAm : MonoBehaviour {
 		}
 		
         // Taps count only while controlMach marks it as the Axis turn.
-        if(((controlMach)control.GetComponent(typeof(controlMach))).Axis == true)
+        if(control.GetComponent<controlMach>().Axis == true)
 		{        
 			       
 		for(int i = 0; i < Input.touchCount; i++){//все касания по порядку
@@ -64,8 +64,8 @@ public class ControlAm : MonoBehaviour {
                     if(tankNow > namOfTank)
                     {
                      new WaitForSeconds(1);
-                     ((controlMach)control.GetComponent(typeof(controlMach))).American1 = true;//give a to control
-                     ((controlMach)control.GetComponent(typeof(controlMach))).NextAm();
+                     control.GetComponent<controlMach>().American1 = true;//give a to control
+                     control.GetComponent<controlMach>().NextAm();
                      
                         tankNow = 1; 
                         enemy.enabled = true;
@@ -83,7 +83,7 @@ public class ControlAm : MonoBehaviour {
 		if( tankno <= 0)win.SetActive(true);
         // Taps count only while controlMach marks it as the American turn. Unlike Axis, this check
         // ignores muvedAI.
-        if(((controlMach)control.GetComponent(typeof(controlMach))).American1 == true)
+        if(control.GetComponent<controlMach>().American1 == true)
 		{        
 			       
 		for(int i = 0; i < Input.touchCount; i++){//все касания по порядку
@@ -99,8 +99,8 @@ public class ControlAm : MonoBehaviour {
                     Debug.LogWarning("lol1");
                     
                      new WaitForSeconds(1);
-                     ((controlMach)control.GetComponent(typeof(controlMach))).Axis = true;//give a to control
-                     ((controlMach)control.GetComponent(typeof(controlMach))).NextAx();
+                     control.GetComponent<controlMach>().Axis = true;//give a to control
+                     control.GetComponent<controlMach>().NextAx();
                      
                         tankNow = 1; 
                         enemy.enabled = true;
@@ -124,8 +124,8 @@ public class ControlAm : MonoBehaviour {
                     if(tankNow > namOfTank)
                     {
                      new WaitForSeconds(1);
-                     ((controlMach)control.GetComponent(typeof(controlMach))).American1 = true;//give a to control
-                     ((controlMach)control.GetComponent(typeof(controlMach))).NextAm();
+                     control.GetComponent<controlMach>().American1 = true;//give a to control
+                     control.GetComponent<controlMach>().NextAm();
                       tankNow = 1; 
                       enemy.enabled = true;
                       enabled = false;

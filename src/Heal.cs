@@ -46,9 +46,9 @@ public class Heal : MonoBehaviour {
 	/// </summary>
 	public void Off()
 	{
-		((TankDamageZone)solder1.GetComponent(typeof(TankDamageZone))).solder1hg.SetActive(false);
-		((TankDamageZone)solder2.GetComponent(typeof(TankDamageZone))).solder2hg.SetActive(false);
-		((TankDamageZone)solder3.GetComponent(typeof(TankDamageZone))).solder3hg.SetActive(false);
-		((TankDamageZone)solder4.GetComponent(typeof(TankDamageZone))).solder4hg.SetActive(false);
+		solder1.GetComponent<TankDamageZone>().solder1hg.SetActive(false);
+		solder2.GetComponent<TankDamageZone>().solder2hg.SetActive(false);
+		solder3.GetComponent<TankDamageZone>().solder3hg.SetActive(false);
+		solder4.GetComponent<TankDamageZone>().solder4hg.SetActive(false);
 	}
 }

@@ -158,7 +158,7 @@ public class Menu : MonoBehaviour
 			{
 				// Cycles from 1 to Length-1 and skips entry 0: with 4 names, taps give 1, 2, 3, 1.
 				// mapnow starts at 0, so the first tap shows entry 1.
-				if (this.mapnow == (float)this.mapselecctstring.Length - 1f)
+				if (this.mapnow == this.mapselecctstring.Length - 1f)
 				{
 					this.mapnow = 1f;
 				}
