@@ -17,25 +17,21 @@ public class AimingButton : MonoBehaviour {
     /// 4 gives a width of 200.
     /// </summary>
     public void Update() {
-        float progect_wideth = Screen.width/wid;
         Rect rect = guiTexture.pixelInset;
-        rect.width = (progect_wideth);
+        rect.width = Screen.width/wid;
         guiTexture.pixelInset = rect;
  
-        float progect_heigh = Screen.height/heig;
-        Rect rect2 = guiTexture.pixelInset;
-        rect2.height = (progect_heigh);
-        guiTexture.pixelInset = rect2;
+        rect = guiTexture.pixelInset;
+        rect.height = Screen.height/heig;
+        guiTexture.pixelInset = rect;
  
-        float progect_width = Screen.width / 2 / posx;                
-        Rect rect3 = guiTexture.pixelInset;
-        rect3.x = (progect_width);
-        guiTexture.pixelInset = rect3;
+        rect = guiTexture.pixelInset;
+        rect.x = Screen.width / 2 / posx;
+        guiTexture.pixelInset = rect;
  
-        float progect_height = Screen.height / 2 / posy;              
-        Rect rect4 = guiTexture.pixelInset;
-        rect4.y = (progect_height);
-        guiTexture.pixelInset = rect4;
+        rect = guiTexture.pixelInset;
+        rect.y = Screen.height / 2 / posy;
+        guiTexture.pixelInset = rect;
 		
 		// A touch starting on the button shows AimTexture, whatever the other touches; else any touch
 		// shows AimNot, and with no touch the image stays as it is.
