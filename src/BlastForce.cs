@@ -17,12 +17,12 @@ public class BlastForce : MonoBehaviour {
 		float hitPoints;
 		
 		// Destroyed colliders compare equal to null and are skipped.
-		foreach (Collider ua in colliders) {
-			if(!ua) continue;
-			if (ua.rigidbody)
-				closestPoint = ua.rigidbody.ClosestPointOnBounds (explosionPosition);
+		foreach (Collider hit in colliders) {
+			if(!hit) continue;
+			if (hit.rigidbody)
+				closestPoint = hit.rigidbody.ClosestPointOnBounds (explosionPosition);
 			else
-				closestPoint = ua.ClosestPointOnBounds (explosionPosition);
+				closestPoint = hit.ClosestPointOnBounds (explosionPosition);
 			
 			distance = Vector3.Distance (closestPoint, explosionPosition);
 			
@@ -34,12 +34,12 @@ public class BlastForce : MonoBehaviour {
 			hitPoints *= explosionDamage;
 			
 			// Coll is sent to this object and its parents; objects with no receiver are ignored.
-			ua.collider.SendMessageUpwards ("Coll", hitPoints, SendMessageOptions.DontRequireReceiver);
+			hit.collider.SendMessageUpwards ("Coll", hitPoints, SendMessageOptions.DontRequireReceiver);
 			
-			if (ua.rigidbody) 
-				ua.rigidbody.AddExplosionForce (explosionPower, explosionPosition, explosionRadius, 3);
+			if (hit.rigidbody) 
+				hit.rigidbody.AddExplosionForce (explosionPower, explosionPosition, explosionRadius, 3);
 		}//foreach
-		// The mine object is removed explexplosionTime seconds after it goes off.
+		// The mine object is removed explosionTime seconds after it goes off.
 		Destroy (gameObject, explosionTime);
 	}//Start()
 }
