@@ -24,7 +24,7 @@ public class Game2_Player2 : MonoBehaviour
         // needs a nonzero direction, so the last heading is kept.
         var x = rightJoystick.GetComponent<Joystick>().position.x; 
         var z = rightJoystick.GetComponent<Joystick>().position.y; 
-        if(x != 0|| x != 0 || z != 0 || z != 0){
+        if(x != 0 || z != 0){
             var lookDir = new Vector3(x,0,z);
             transform.rotation = Quaternion.LookRotation(lookDir);
         }
