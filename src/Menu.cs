@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 /// <summary>
@@ -145,11 +144,11 @@ public class Menu : MonoBehaviour
 		amTankT1.texture = amTankT[(int)slotAl1];
 		amTankT2.texture = amTankT[(int)slotAl2];
 		amTankT3.texture = amTankT[(int)slotAl3];
-		int num = 0;
+		int i = 0;
 		// Every touch this frame is checked, so several buttons can react in the same frame.
-		while (num < Input.touchCount)
+		while (i < Input.touchCount)
 		{
-			Touch touch = Input.GetTouch(num);
+			Touch touch = Input.GetTouch(i);
 			if (touch.phase == TouchPhase.Began && tutorial.HitTest(touch.position))
 			{
 				Application.LoadLevel(5);
@@ -317,7 +316,7 @@ public class Menu : MonoBehaviour
 					slotAl3++;
 				}
 			}
-			num++;
+			i++;
 		}
 		// Slot 0 always stays visible. Cases 3 and 4 do not re-enable lower slots; they rely on
 		// counts rising one step at a time, so count 2 was passed first. A count of 0 changes

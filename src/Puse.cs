@@ -20,11 +20,9 @@ public class Puse : MonoBehaviour
 
 	public virtual void Update()
 	{
-		int num = 0;
-		Touch touch = default(Touch);
-		for (; num < Input.touchCount; num++)
+		for (int i = 0; i < Input.touchCount; i++)
 		{
-			touch = Input.GetTouch(num);
+			Touch touch = Input.GetTouch(i);
 			if (touch.phase == TouchPhase.Began && guiTexture.HitTest(touch.position))
 			{
 				pause.SetActive(true);
@@ -32,9 +30,9 @@ public class Puse : MonoBehaviour
 				Time.timeScale = 0f;
 			}
 		}
-		for (num = 0; this.puse && num < Input.touchCount; num++)
+		for (int i = 0; this.puse && i < Input.touchCount; i++)
 		{
-			touch = Input.GetTouch(num);
+			Touch touch = Input.GetTouch(i);
 			if (touch.phase == TouchPhase.Began && Yes.HitTest(touch.position))
 			{
 				// timeScale carries over across scene loads, so it is restored before leaving.
