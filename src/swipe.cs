@@ -25,8 +25,7 @@ if (Input.touchCount > 0)
         }
                 float  swipeValue = 0;
                 
-                float    swipeDistHorizontal = 0;
-         swipeDistHorizontal = (new Vector3(touch.position.x, 0, 0) - new Vector3(startPos.x, 0, 0)).magnitude;
+         float swipeDistHorizontal = (new Vector3(touch.position.x, 0, 0) - new Vector3(startPos.x, 0, 0)).magnitude;
          if(swipeDistHorizontal > minSwipeDistX)
          {
          swipeValue = Mathf.Sign(touch.position.x - startPos.x);
