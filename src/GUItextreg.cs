@@ -21,12 +21,12 @@ public class GUItextreg : MonoBehaviour {
         // and font size double, and the font size is truncated to an int.
         BalansWidth = (800 / scrinWidth);
         BalansHeight = (480 / scrinHeight);
-        Vector2 offsetX = guiText.pixelOffset;
-        offsetX.x = pos_X / BalansWidth;
-        guiText.pixelOffset = offsetX;
-        Vector2 offsetY = guiText.pixelOffset;
-        offsetY.y = pos_Y / BalansHeight;
-        guiText.pixelOffset = offsetY;
+        Vector2 offset = guiText.pixelOffset;
+        offset.x = pos_X / BalansWidth;
+        guiText.pixelOffset = offset;
+        offset = guiText.pixelOffset;
+        offset.y = pos_Y / BalansHeight;
+        guiText.pixelOffset = offset;
         guiText.fontSize = (int)(textSize / BalansHeight);
     }
 }
