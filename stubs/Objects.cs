@@ -102,7 +102,6 @@ namespace UnityEngine
 		public GameObject gameObject;
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
 		public Transform transform => gameObject.transform;
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 		public GUITexture guiTexture => GetComponent<GUITexture>();
 		public GUIText guiText => GetComponent<GUIText>();
