@@ -92,8 +92,7 @@ namespace UnityEngine
 			return c;
 		}
 
-		public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
-		public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
+		public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
 		public T[] GetComponents<T>() where T : Component => components.OfType<T>().ToArray();
 	}
 
